@@ -10,8 +10,16 @@ app.Run();
 Grid grid = (Grid)((UserControl)app.RootVisual).Content;
 foreach (RadChart chart in grid.Children.OfType<RadChart>())
 {
+    ChartArea area = chart.DefaultView.ChartArea;
+    ZoomScrollSettings zoom = area.ZoomScrollSettingsX;
+    Console.WriteLine("{0} from {1} to {2}", zoom.ScrollMode, zoom.RangeStart, zoom.RangeEnd);
+    bool legend = grid.Children.OfType<ChartLegend>().Any(l => l.Name == area.LegendName);
     foreach (SeriesMapping mapping in chart.SeriesMappings)
     {
+        if (legend)
+        {
+            Console.WriteLine("legend: " + mapping.SeriesDefinition.GetType().Name);
+        }
         chart.Lines(mapping).ForEach(Console.WriteLine);
     }
 }

@@ -56,11 +56,25 @@ namespace Telerik.Windows.Controls.Charting
         public string DefaultLabelFormat { get; set; }
     }
 
+    // A new one shows the whole range.
+    public class ZoomScrollSettings
+    {
+        public double RangeStart { get; set; }
+
+        public double RangeEnd { get; set; } = 1;
+
+        public string ScrollMode { get; set; }
+    }
+
     public class ChartArea
     {
         public bool EnableAnimations { get; set; } = true;
 
         public AxisX AxisX { get; } = new AxisX();
+
+        public string LegendName { get; set; }
+
+        public ZoomScrollSettings ZoomScrollSettingsX { get; set; } = new ZoomScrollSettings();
     }
 
     public class ChartDefaultView
@@ -80,7 +94,8 @@ namespace Telerik.Windows.Controls.Charting
 
         public ChartDefaultView DefaultView { get; set; } = new ChartDefaultView();
 
-        // The stand-in's drawing: one "label value" line a point of the series, in X order.
+        // The stand-in's drawing: one "label value" line a point of the series inside the zoom
+        // range, in X order.
         public List<string> Lines(SeriesMapping mapping)
         {
             ChartArea area = this.DefaultView.ChartArea;
@@ -93,7 +108,11 @@ namespace Telerik.Windows.Controls.Charting
                 string label = ((IFormattable)x).ToString(area.AxisX.DefaultLabelFormat, null);
                 points.Add((position, label + " " + mapping.Read(item, DataPointMember.YValue)));
             }
-            return points.OrderBy(p => p.X).Select(p => p.Line).ToList();
+            // The zoom range takes the lowest to the highest X as 0 to 1.
+            ZoomScrollSettings zoom = area.ZoomScrollSettingsX;
+            double low = points.Min(p => p.X), width = points.Max(p => p.X) - low;
+            return points.Where(p => zoom.RangeStart * width <= p.X - low && p.X - low <= zoom.RangeEnd * width)
+                .OrderBy(p => p.X).Select(p => p.Line).ToList();
         }
     }
 }

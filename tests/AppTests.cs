@@ -10,17 +10,24 @@ using ZoomingAndScrollingDateTime;
 public class AppTests
 {
     [Fact]
-    public void StartShowsTheChartOfThirtyFiveDays()
+    public void StartShowsTheZoomedPartOfThirtyFiveDaysWithItsLegend()
     {
         App app = new App();
         app.Run();
 
         MainPage page = Assert.IsType<MainPage>(app.RootVisual);
-        RadChart chart = ((Grid)page.Content).Children.OfType<RadChart>().Single();
+        Grid grid = (Grid)page.Content;
+        RadChart chart = grid.Children.OfType<RadChart>().Single();
         List<string> lines = chart.Lines(chart.SeriesMappings.Single());
-        Assert.Equal(35, lines.Count);
-        Assert.Equal(DateTime.Now.ToString("dd-MMM") + " 0", lines[0]);
-        Assert.Equal(DateTime.Now.AddDays(34).ToString("dd-MMM") + " 34", lines[34]);
+        Assert.Equal(13, lines.Count);
+        Assert.Equal(DateTime.Now.AddDays(11).ToString("dd-MMM") + " 11", lines[0]);
+        Assert.Equal(DateTime.Now.AddDays(23).ToString("dd-MMM") + " 23", lines[12]);
+        ChartArea area = chart.DefaultView.ChartArea;
+        Assert.Equal("ScrollAndZoom", area.ZoomScrollSettingsX.ScrollMode);
+        Assert.Equal(area.LegendName, grid.Children.OfType<ChartLegend>().Single().Name);
+
+        page.RangeStart = 0.5;
+        Assert.EndsWith(" 17", chart.Lines(chart.SeriesMappings.Single())[0]);
     }
 
     [Fact]
