@@ -40,12 +40,12 @@ namespace ZoomingAndScrollingDateTime
             this.radChart.DefaultView.ChartArea.AxisX.DefaultLabelFormat = "dd-MMM";
         }
 
-        protected void OnPropertyChanged(string p)
+        protected void OnPropertyChanged(string propertyName)
         {
             // The handler is checked for null because no listener may be attached yet.
             if (PropertyChanged != null)
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(p));
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
